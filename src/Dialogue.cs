@@ -320,7 +320,7 @@ public class Dialogue : MonoBehaviour {
         GUI.textAction.SetActive(false);
     }
     /// <summary>
-    /// Shows the reward message for 4 seconds; NoMission shows whatever text is already there.
+    /// Shows the reward message for 4 seconds; PasDeMission shows whatever text is already there.
     /// </summary>
     private IEnumerator affichageReussite()
     {
@@ -344,7 +344,7 @@ public class Dialogue : MonoBehaviour {
         {
             GUI.textAction.GetComponent<Text>().text = "Vous avez obtenu la clé de la salle de l'ordianteur central !";
         }
-        else if(numeroMission!=Personnage.NumeroMission.NoMission)
+        else if(numeroMission!=Personnage.NumeroMission.PasDeMission)
         {
             GUI.textAction.GetComponent<Text>().text = "Votre carnet de bord a été enrichi !";
         }
