@@ -53,7 +53,5 @@ namespace UnityEngine
         {
             return GameObject.scene.FindAll(o => o.activeInHierarchy);
         }
-
-        public static void Graine(int graine) { Random.generateur = new System.Random(graine); }
     }
 }

@@ -42,7 +42,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        internal static System.Random generateur = new System.Random();
+        static readonly System.Random generateur = new System.Random();
         public static float value { get { return (float)generateur.NextDouble(); } }
     }
 
