@@ -90,10 +90,7 @@ public class CampusTests
     [Fact]
     public void SansPartieDetailsLeBoutonDetailsNeFaitRien()
     {
-        Jeu.Demarrer("Main");
-        Global.camera.transform.position = new Vector3(6, 1, 5);
-        Hote.Images(1);
-        Jeu.Touche(KeyCode.F);
+        Jeu.Parler("Main", new Vector3(6, 1, 5));
         Assert.Equal(1, GameObject.Find("fondDetails").GetComponent<Image>().color.a);
         Hote.Cliquer("fondDetails");
         Assert.Equal("Halte ! Je suis le gardien. On n'entre pas à Bastié sans carte.", Jeu.Texte("reponse"));
@@ -102,20 +99,14 @@ public class CampusTests
     [Fact]
     public void LesMissionsDonnentLeurRecompenseUneFois()
     {
-        Jeu.Demarrer("Main");
-        Global.camera.transform.position = new Vector3(6, 1, 5);
-        Hote.Images(1);
-        Jeu.Touche(KeyCode.F);
+        Jeu.Parler("Main", new Vector3(6, 1, 5));
         Hote.Cliquer("fondQ2");
         Assert.False(Global.carteElec);
         Hote.Cliquer("fondQ1");
         Assert.True(Global.carteElec);
         Assert.Equal(1, GUI.inventaireCarteElec.image.color.a);
 
-        Jeu.Demarrer("BatMermoz");
-        Global.camera.transform.position = new Vector3(100, 1, 5);
-        Hote.Images(1);
-        Jeu.Touche(KeyCode.F);
+        Jeu.Parler("BatMermoz", new Vector3(100, 1, 5));
         Hote.Cliquer("fondSortir");
         Assert.Equal("Votre carnet de bord a été enrichi !", Jeu.Texte("textAction"));
         Jeu.Touche(KeyCode.F);

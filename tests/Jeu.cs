@@ -39,6 +39,15 @@ static class Jeu
         Hote.Axe("Vertical", 0);
     }
 
+    // Puts the player beside a character of the scene and opens the dialogue with F.
+    public static void Parler(string scene, Vector3 position)
+    {
+        Demarrer(scene);
+        Global.camera.transform.position = position;
+        Hote.Images(1);
+        Touche(KeyCode.F);
+    }
+
     public static string Scene { get { return SceneManager.GetActiveScene().name; } }
     public static Vector3 Camera { get { return Global.camera.transform.position; } }
 
