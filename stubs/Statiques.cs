@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum KeyCode { None, Z, Q, S, D, E, F, UpArrow, DownArrow, LeftArrow, RightArrow, Space, Escape, LeftShift, Mouse0 }
+    public enum KeyCode { Z, Q, S, D, E, F, UpArrow, DownArrow, LeftArrow, RightArrow, Space, Escape, LeftShift, Mouse0 }
 
     public static class Input
     {
