@@ -24,7 +24,7 @@ public class CustomImage
         }
         image = gameobject.GetComponent<Image>();
         transform = gameobject.GetComponent<RectTransform>();
-        gameobject.transform.SetParent(parent.transform);
+        gameobject.transform.SetParent(parent.transform, false);
         // The sprite covers the whole texture with pivot (0, 0); texture must not be null or
         // width/height access throws.
         image.sprite = Sprite.Create(texture, new Rect(0.0f, 0.0f, texture.width, texture.height), new Vector2());
@@ -51,7 +51,7 @@ public class CustomImage
         }
         image = gameobject.GetComponent<Image>();
         transform = gameobject.GetComponent<RectTransform>();
-        gameobject.transform.SetParent(parent.transform);
+        gameobject.transform.SetParent(parent.transform, false);
         image.sprite = Sprite.Create(texture, new Rect(0.0f, 0.0f, texture.width, texture.height), new Vector2());
         transform.anchorMax = new Vector2(1, 1);
         transform.anchorMin = new Vector2(0, 0);

@@ -27,9 +27,8 @@ public class Dialogue : MonoBehaviour {
     void Start()
     {
         text = file.text;
-        // Counts every '$' in the whole file, including any after '¤', so a '$' in the details
-        // text would add a button whose question lookup runs past the end of the list.
-        nbQR = text.Split('$').Length-1;
+        // Counts the '$' before '¤' only, so a '$' in the details text adds no button.
+        nbQR = text.Split('¤')[0].Split('$').Length-1;
         fondQ = new GameObject[nbQR];
         textQ = new GameObject[nbQR];
         // The intro is whatever precedes the first '$' in the part before '¤'; sortir puts it back
@@ -44,7 +43,7 @@ public class Dialogue : MonoBehaviour {
         fondDialogue = new CustomImage(false, "fondDialogue_"+transform.parent.name, GameObject.Find("Canvas"), textureFondDialogue, new Vector4(-79, -171, 79, 171));
 
         fondRep = new GameObject("fondRep", typeof(Image));
-        fondRep.transform.SetParent(fondDialogue.gameobject.transform);
+        fondRep.transform.SetParent(fondDialogue.gameobject.transform, false);
         fondRep.GetComponent<RectTransform>().anchorMax = new Vector2(0.46f, 1);
         fondRep.GetComponent<RectTransform>().anchorMin = new Vector2(0, 0);
         fondRep.GetComponent<RectTransform>().offsetMax = new Vector2(0, -112);
@@ -53,7 +52,7 @@ public class Dialogue : MonoBehaviour {
         fondRep.GetComponent<Image>().color = new Color(0, 0, 0, 0);
 
         textRep = new GameObject("reponse", typeof(Text));
-        textRep.transform.SetParent(fondRep.transform);
+        textRep.transform.SetParent(fondRep.transform, false);
         textRep.GetComponent<RectTransform>().anchorMax = new Vector2(1, 1);
         textRep.GetComponent<RectTransform>().anchorMin = new Vector2(0, 0);
         textRep.GetComponent<RectTransform>().offsetMax = new Vector2(-30, -30);
@@ -68,7 +67,7 @@ public class Dialogue : MonoBehaviour {
 
 
         fondQuestions = new GameObject("Questions", typeof(Image));
-        fondQuestions.transform.SetParent(fondDialogue.gameobject.transform);
+        fondQuestions.transform.SetParent(fondDialogue.gameobject.transform, false);
         fondQuestions.GetComponent<RectTransform>().anchorMax = new Vector2(1, 1);
         fondQuestions.GetComponent<RectTransform>().anchorMin = new Vector2(0.48f, 0);
         fondQuestions.GetComponent<RectTransform>().offsetMax = new Vector2(-28, -43);
@@ -84,7 +83,7 @@ public class Dialogue : MonoBehaviour {
             // would make every button use the final value.
             int temp = i;
             fondQ[i] = new GameObject("fondQ" + (i + 1), typeof(Button), typeof(Image));
-            fondQ[i].transform.SetParent(fondQuestions.transform);
+            fondQ[i].transform.SetParent(fondQuestions.transform, false);
             fondQ[i].GetComponent<RectTransform>().anchorMin = new Vector2(0f, 0.85f - (0.15f * i));
             fondQ[i].GetComponent<RectTransform>().anchorMax = new Vector2(1f, 1 - (0.15f * i));
             fondQ[i].GetComponent<RectTransform>().offsetMax = new Vector2(0,0);
@@ -94,7 +93,7 @@ public class Dialogue : MonoBehaviour {
             fondQ[i].GetComponent<Button>().onClick.AddListener(() => { clickQ(temp); });
 
             textQ[i] = new GameObject("textQ" + (i + 1), typeof(Text));
-            textQ[i].transform.SetParent(fondQ[i].transform);
+            textQ[i].transform.SetParent(fondQ[i].transform, false);
             textQ[i].GetComponent<RectTransform>().anchorMax = new Vector2(1, 1);
             textQ[i].GetComponent<RectTransform>().anchorMin = new Vector2(0, 0);
             textQ[i].GetComponent<RectTransform>().offsetMax = new Vector2(0, 0);
@@ -108,7 +107,7 @@ public class Dialogue : MonoBehaviour {
         }
 
         fondDetails = new GameObject("fondDetails", typeof(Button), typeof(Image));
-        fondDetails.transform.SetParent(fondDialogue.transform);
+        fondDetails.transform.SetParent(fondDialogue.transform, false);
         fondDetails.GetComponent<RectTransform>().anchorMin = new Vector2(0.6f, 0);
         fondDetails.GetComponent<RectTransform>().anchorMax = new Vector2(0.8f, 0.1f);
         fondDetails.GetComponent<RectTransform>().offsetMax = new Vector2(-92, 24);
@@ -129,7 +128,7 @@ public class Dialogue : MonoBehaviour {
         }
 
         fondSortir = new GameObject("fondSortir", typeof(Button), typeof(Image));
-        fondSortir.transform.SetParent(fondDialogue.transform);
+        fondSortir.transform.SetParent(fondDialogue.transform, false);
         fondSortir.GetComponent<RectTransform>().anchorMin = new Vector2(0.8f, 0);
         fondSortir.GetComponent<RectTransform>().anchorMax = new Vector2(1, 0.1f);
         fondSortir.GetComponent<RectTransform>().offsetMax = new Vector2(-113, 24);
@@ -221,9 +220,8 @@ public class Dialogue : MonoBehaviour {
             StartCoroutine(affichageReussite());
         }
 
-        // Mission7Wable has no already-done check, so each close grants the items and 10 more
-        // points to both gauges again.
-        if (numeroMission == Personnage.NumeroMission.Mission7Wable)
+        // Mission7Wable grants the items and 10 points to both gauges on the first close only.
+        if (numeroMission == Personnage.NumeroMission.Mission7Wable && !Global.projecteurs)
         {
             {
                 Global.projecteurs = true;

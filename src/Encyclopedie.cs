@@ -48,7 +48,7 @@ public class Encyclopedie : MonoBehaviour
 		intro = text.Split ('¤') [0].Split ('$') [0].Trim ();
 
 		fondText = new GameObject ("fondText", typeof(Image));
-		fondText.transform.SetParent (transform);
+		fondText.transform.SetParent (transform, false);
 
 		fondText.GetComponent<RectTransform>().anchorMax = new Vector2 (0.95f, 0.9f);
 		fondText.GetComponent<RectTransform>().anchorMin = new Vector2 (0.41f, 0.17f);
@@ -60,7 +60,7 @@ public class Encyclopedie : MonoBehaviour
 		fondText.GetComponent<Image>().color = new Color(0f,0f,0f,0f);
 
 		textText = new GameObject ("texte", typeof(Text));
-		textText.transform.SetParent (fondText.transform);
+		textText.transform.SetParent (fondText.transform, false);
 
 		textText.GetComponent<RectTransform>().anchorMax = new Vector2 (1f, 1f);
 		textText.GetComponent<RectTransform>().anchorMin = new Vector2 (0f, 0f);
@@ -76,7 +76,7 @@ public class Encyclopedie : MonoBehaviour
 		tText.color = Global.couleur3;
 
 		fondCategories = new GameObject ("Questions", typeof(Image));
-		fondCategories.transform.SetParent (transform);
+		fondCategories.transform.SetParent (transform, false);
 		
 		fondCategories.GetComponent<RectTransform>().anchorMax = new Vector2 (0.33f, 0.83f);
 		fondCategories.GetComponent<RectTransform>().anchorMin = new Vector2 (0.05f, 0.06f);
@@ -93,7 +93,7 @@ public class Encyclopedie : MonoBehaviour
 			int j = i;
 			//instanciation du fond et mise en place de la boîte
 			fondCat [i] =  new GameObject ("fondCat"+(i+1), typeof(Button), typeof(Image));
-			fondCat [i].transform.SetParent (fondCategories.transform);
+			fondCat [i].transform.SetParent (fondCategories.transform, false);
 
 			// Each button takes a tenth of the list height from the top, so only ten categories
 			// fit; an eleventh gets negative anchors and falls outside the list.
@@ -111,7 +111,7 @@ public class Encyclopedie : MonoBehaviour
 
 			//instanciation du bouton et mise en place de la boîte
 			textCat[i] = new GameObject ("textCat"+(i+1), typeof(Text));
-			textCat [i].transform.SetParent (fondCat [i].transform);
+			textCat [i].transform.SetParent (fondCat [i].transform, false);
 			
 			textCat [i].GetComponent<RectTransform> ().anchorMax = new Vector2 (1f, 1f);
 			textCat [i].GetComponent<RectTransform> ().anchorMin = new Vector2 (0f, 0f);
@@ -131,7 +131,7 @@ public class Encyclopedie : MonoBehaviour
 		}
 
 		fondSortir = new GameObject("fondSortir", typeof(Button), typeof(Image));
-		fondSortir.transform.SetParent (transform);
+		fondSortir.transform.SetParent (transform, false);
 
 		fondSortir.GetComponent<RectTransform> ().anchorMin = new Vector2 (0.63f, 0.02f);
 		fondSortir.GetComponent<RectTransform> ().anchorMax = new Vector2 (0.98f, 0.11f);

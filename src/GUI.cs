@@ -81,7 +81,7 @@ public class GUI : MonoBehaviour
     private Text creerTexte(string nom, Vector2 min, Vector2 max)
     {
         GameObject texte = new GameObject(nom, typeof(Text));
-        texte.transform.SetParent(transform);
+        texte.transform.SetParent(transform, false);
         texte.GetComponent<RectTransform>().anchorMin = min;
         texte.GetComponent<RectTransform>().anchorMax = max;
         texte.GetComponent<RectTransform>().offsetMax = new Vector2(0, 0);

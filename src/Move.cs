@@ -106,9 +106,8 @@ public class Move : MonoBehaviour
             if(Input.GetKeyDown(KeyCode.Z)||Input.GetKeyDown(KeyCode.UpArrow))
             {
 
-                // Random.value can return 1, which would index one past the end; an empty
-                // bruitDePas array also fails here.
-                GOBruitDePas.GetComponent<AudioSource>().clip = bruitDePas[(int)(UnityEngine.Random.value * bruitDePas.Length)];
+                // An empty bruitDePas array fails here.
+                GOBruitDePas.GetComponent<AudioSource>().clip = bruitDePas[UnityEngine.Random.Range(0, bruitDePas.Length)];
 
             }
 

@@ -105,8 +105,8 @@ public class Pilotage : MonoBehaviour
 
         }
 
-        // Checks go in this order: past -5000 is a win, below 0 doubles speed to 6, and only above
-        // 0 is going past ±700 in x a loss.
+        // Past -5000 is a win and below 0 doubles speed to 6; going past ±700 in x is a loss at any
+        // height.
         if (fond.GetComponent<RectTransform>().localPosition.y < -5000)
         {
             launch = false;
@@ -117,7 +117,7 @@ public class Pilotage : MonoBehaviour
         {
             vitesse = 6;
         }
-        else if (vaisseau.GetComponent<RectTransform>().localPosition.x > 700 || vaisseau.GetComponent<RectTransform>().localPosition.x < -700)
+        if (vaisseau.GetComponent<RectTransform>().localPosition.x > 700 || vaisseau.GetComponent<RectTransform>().localPosition.x < -700)
         {
             launch = false;
             finPerteStatic.SetActive(true);

@@ -21,7 +21,7 @@ public class Video : MonoBehaviour
     {
 
         video = new GameObject("video", typeof(RawImage));
-        video.transform.SetParent(transform);
+        video.transform.SetParent(transform, false);
         // Anchors 0..1 with zero offsets stretch the RawImage over the whole parent.
         video.GetComponent<RectTransform>().anchorMax = new Vector2(1, 1);
         video.GetComponent<RectTransform>().anchorMin = new Vector2(0, 0);

@@ -121,9 +121,8 @@ public class grille : MonoBehaviour {
 			// The counter is reset only when a fire is placed, so after 75 frames a free cell is
 			// retried every frame until one is found.
 			if (time >= 75) {
-				// Random.value can return 1, which would give an index equal to tailleGrille.
-				int i = (int)(UnityEngine.Random.value * tailleGrille);
-				int j = (int)(UnityEngine.Random.value * tailleGrille);
+				int i = UnityEngine.Random.Range(0, tailleGrille);
+				int j = UnityEngine.Random.Range(0, tailleGrille);
 				if (!status [i,j] && statusEau[i,j] == 0 && !statusFeu[i,j])
 				{
 					time = 0;

@@ -44,6 +44,8 @@ namespace UnityEngine
     {
         static readonly System.Random generateur = new System.Random();
         public static float value { get { return (float)generateur.NextDouble(); } }
+        // The maximum is left out.
+        public static int Range(int min, int max) { return generateur.Next(min, max); }
     }
 
     public static class Mathf

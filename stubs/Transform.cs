@@ -25,6 +25,19 @@ namespace UnityEngine
         {
             Vector3 p = position;
             Quaternion r = rotation;
+            SetParent(nouveau, false);
+            position = p;
+            rotation = r;
+        }
+
+        // With false, the local position and rotation are kept.
+        public void SetParent(Transform nouveau, bool worldPositionStays)
+        {
+            if (worldPositionStays)
+            {
+                SetParent(nouveau);
+                return;
+            }
             if (parentT != null)
             {
                 parentT.enfants.Remove(this);
@@ -34,8 +47,6 @@ namespace UnityEngine
             {
                 nouveau.enfants.Add(this);
             }
-            position = p;
-            rotation = r;
         }
 
         public Vector3 position

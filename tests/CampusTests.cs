@@ -116,6 +116,14 @@ public class CampusTests
         Assert.Equal(10, Global.lvlReparation);
         Assert.Equal("Encyclopédie : 12 %", Jeu.Texte("jaugeEncyclopedie"));
         Assert.Equal(1, GUI.inventaireProgramme.image.color.a);
+
+        Jeu.Parler("BatBastie", new Vector3(184, 3, 345));
+        Hote.Cliquer("fondSortir");
+        Jeu.Touche(KeyCode.F);
+        Hote.Cliquer("fondSortir");
+        Assert.True(Global.casque);
+        Assert.Equal(10, Global.lvlPilotage);
+        Assert.Equal(10, Global.lvlReparation);
     }
 
     [Fact]

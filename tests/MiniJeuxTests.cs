@@ -19,6 +19,17 @@ public class MiniJeuxTests
         Jeu.Touche(KeyCode.Space);
         Assert.Null(GameObject.Find("finPerte"));
         Assert.Equal(997, GameObject.Find("fond").transform.localPosition.y);
+        // Below 0 too, a ship left to drift loses.
+        for (int i = 0; i < 12; i++)
+        {
+            Jeu.Touche(KeyCode.Space, 30);
+            Hote.Images(29);
+        }
+        Assert.True(GameObject.Find("fond").transform.localPosition.y < 0);
+        Hote.Images(300);
+        Assert.NotNull(GameObject.Find("finPerte"));
+
+        Jeu.Touche(KeyCode.Space);
         for (int i = 0; i < 20; i++)
         {
             Jeu.Touche(KeyCode.Space, 30);
