@@ -23,21 +23,14 @@ namespace UnityEngine
         // Keeps the world position and rotation, as the engine's SetParent does by default.
         public void SetParent(Transform nouveau)
         {
-            Vector3 p = position;
-            Quaternion r = rotation;
-            SetParent(nouveau, false);
-            position = p;
-            rotation = r;
+            SetParent(nouveau, true);
         }
 
         // With false, the local position and rotation are kept.
         public void SetParent(Transform nouveau, bool worldPositionStays)
         {
-            if (worldPositionStays)
-            {
-                SetParent(nouveau);
-                return;
-            }
+            Vector3 p = position;
+            Quaternion r = rotation;
             if (parentT != null)
             {
                 parentT.enfants.Remove(this);
@@ -46,6 +39,11 @@ namespace UnityEngine
             if (nouveau != null)
             {
                 nouveau.enfants.Add(this);
+            }
+            if (worldPositionStays)
+            {
+                position = p;
+                rotation = r;
             }
         }
 
