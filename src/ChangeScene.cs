@@ -6,9 +6,9 @@ public class ChangeScene : MonoBehaviour
     public string sceneSuivante;
     private void OnTriggerEnter(Collider collider)
     {
-        // Fires only for the player camera, and only while Repositionnement.test3 is 0; the
+        // Fires only for the player camera, and only while Repositionnement.compteurTP is 0; the
         // counter is bumped after loading so a second trigger contact cannot start another load.
-        if (collider.gameObject == Global.camera && Repositionnement.test3==0)
+        if (collider.gameObject == Global.camera && Repositionnement.compteurTP==0)
         {
             // Stores the camera position for the scene being left, keyed by scene name, so it can
             // be restored on return; scenes not listed here save nothing.
@@ -29,7 +29,7 @@ public class ChangeScene : MonoBehaviour
                 Repositionnement.BatBleriot = Global.camera.transform.localPosition;
             }
             SceneManager.LoadScene(sceneSuivante);
-            Repositionnement.test3=Repositionnement.test3+1;
+            Repositionnement.compteurTP=Repositionnement.compteurTP+1;
         }
     }
 }

@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Kept across scenes; puts the camera at a saved position per scene a set number of frames after
-/// test3 is started.
+/// compteurTP is started.
 /// </summary>
 public class Repositionnement : MonoBehaviour
 {
@@ -15,26 +15,26 @@ public class Repositionnement : MonoBehaviour
     /// A zero vector means no saved position, so the spot (0,0,0) can never be restored.
     /// </summary>
     public static Vector3 Null = new Vector3(0, 0, 0);
-    public static int test3;
+    public static int compteurTP;
 
     // Start is called before the first frame update
     void Start()
     {
-        test3 = 0;
+        compteurTP = 0;
     }
 
     // Update is called once per frame
     void Update()
     {
         Debug.Log(SceneManager.GetActiveScene().name);
-        // Counting runs only once some other code sets test3 above zero.
-        if (test3 > 0)
+        // Counting runs only once some other code sets compteurTP above zero.
+        if (compteurTP > 0)
         {
             Debug.Log("test");
-            test3++;
+            compteurTP++;
         }
         // Fires on the single frame the counter reaches Global.vitesseTP.
-        if (test3 == Global.vitesseTP)
+        if (compteurTP == Global.vitesseTP)
         {
             if (SceneManager.GetActiveScene().name == "BatBastie")
             {
@@ -67,9 +67,9 @@ public class Repositionnement : MonoBehaviour
             Debug.Log(Global.camera.transform.position);
         }
         // Resets after 120 frames; if vitesseTP is 120 or more the teleport never fires.
-        if (test3 == 120)
+        if (compteurTP == 120)
         {
-            test3 = 0;
+            compteurTP = 0;
         }
     }
 

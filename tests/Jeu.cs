@@ -16,7 +16,7 @@ static class Jeu
         Global.firstLaunch = true;
         Global.lvlPilotage = Global.lvlReparation = Global.lvlEncy = 0;
         Global.carteElec = Global.programme = Global.projecteurs = Global.retourMaslow = Global.retourSpaceEscape = false;
-        Repositionnement.test3 = 0;
+        Repositionnement.compteurTP = 0;
         grille.inGame = grille.stop = grille.stopGain = grille.stopPerte = false;
         Pilotage.launch = false;
         Hote.ChargerScene(scene);
